@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Security.Policy;
@@ -88,10 +89,10 @@ namespace Main
         {
             Console.WriteLine("\nLoadFile：使用 no context 算法加载程序集，只要路径不同，会返回多个相同程序集标识的程序集实例");
 
-            Assembly.LoadFile(@"E:\Coding\HappyStudy\AssemblyStudy\Main\bin\Debug\F_\F.dll");
+            Assembly.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "F_/F.dll"));
             PrintAssemlyCount();
 
-            Assembly.LoadFile(@"E:\Coding\HappyStudy\AssemblyStudy\Main\bin\Debug\F__\F.dll");
+            Assembly.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "F__/F.dll"));
             PrintAssemlyCount();
         }
 
@@ -99,10 +100,10 @@ namespace Main
         {
             Console.WriteLine("\nLoadFrom：使用 load-from context 算法加载程序集，如果两个路径下的程序集标识一样，只会返回一个程序集实例。");
 
-            Assembly.LoadFrom(@"E:\Coding\HappyStudy\AssemblyStudy\Main\bin\Debug\G_\G.dll");
+            Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "G_/G.dll"));
             PrintAssemlyCount();
 
-            Assembly.LoadFrom(@"E:\Coding\HappyStudy\AssemblyStudy\Main\bin\Debug\G__\G.dll");
+            Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "G__/G.dll"));
             PrintAssemlyCount();
 
             Console.WriteLine("\nLoadFrom：default context 和 load-from context 可以独立包含相同标识的程序集的程序集实例。");
@@ -114,7 +115,7 @@ namespace Main
         private static void PrintH()
         {
             Console.WriteLine("\nLoadFrom：使用 load-from context 算法加载程序集，会自动加载其依赖的程序集，其依赖的程序集的加载过程如下：以 “I” 为例，先使用 default context 算法查找 “I”，如果没有找到，再使用 load-from context 算法查找 “I”，如果找到了 “I” 且 load-from context 中有和 “I” 相同标识的程序集，返回 load-from context 中和 “I” 相同标识的程序集，如果找到了 “I” 且 load-from context 中没有和 “I” 相同标识的程序集，将 “I” 加载到相应的 context 并返回 “I” ，否则，加载失败。");
-            var h = Assembly.LoadFrom(@"E:\Coding\HappyStudy\AssemblyStudy\H\bin\Debug\H.dll");
+            var h = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../H/bin/Debug/H.dll"));
             PrintAssemlyCount();
 
             var classH = Activator.CreateInstance(h.GetTypes().First(x => x.Name == "ClassH"));
@@ -126,10 +127,10 @@ namespace Main
         {
             Console.WriteLine("\nLoadFrom：使用 load-from context 算法加载程序集，会自动加载其依赖的程序集，其依赖的程序集的加载过程如下：以 “I” 为例，先使用 default context 算法查找 “I”，如果没有找到，再使用 load-from context 算法查找 “I”，如果找到了 “I” 且 load-from context 中有和 “I” 相同标识的程序集，返回 load-from context 中和 “I” 相同标识的程序集，如果找到了 “I” 且 load-from context 中没有和 “I” 相同标识的程序集，将 “I” 加载到相应的 context 并返回 “I” ，否则，加载失败。");
             Type.GetType("K.ClassK, K");
-            var j = Assembly.LoadFrom(@"E:\Coding\HappyStudy\AssemblyStudy\J\bin\Debug\J.dll");
+            var j = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../J/bin/Debug/J.dll"));
             PrintAssemlyCount();
 
-            Assembly.LoadFrom(@"E:\Coding\HappyStudy\AssemblyStudy\K\bin\Debug\K.dll");
+            Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../K/bin/Debug/K.dll"));
             PrintAssemlyCount();
 
             var classJ = Activator.CreateInstance(j.GetTypes().First(x => x.Name == "ClassJ"));
@@ -138,21 +139,21 @@ namespace Main
         private static void PrintL()
         {
             Console.WriteLine("\n加载私有部署的强名称程序集，配置了：<codeBase version=\"1.0.0.0\" href=\"file:///E:/Coding/HappyStudy/AssemblyStudy/L/bin/Debug/L.dll\" />，使用 default context 算法加载程序集。");
-            Console.WriteLine(Type.GetType("L.ClassL, L, Version=1.0.0.0, Culture=neutral, PublicKeyToken=357f90d80abcd77e").Assembly.Location);
+            Console.WriteLine(Type.GetType("L.ClassL, L, Version=1.0.0.0, Culture=neutral, PublicKeyToken=962c7abf937b6e5c").Assembly.Location);
 
             PrintAssemlyCount();
 
-            Assembly.LoadFrom(@"E:\Coding\HappyStudy\AssemblyStudy\Main\bin\Debug\L_\L.dll");
+            Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "L_/L.dll"));
             PrintAssemlyCount();
 
-            Assembly.LoadFrom(@"E:\Coding\HappyStudy\AssemblyStudy\Main\bin\Debug\L__\L.dll");
+            Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "L__/L.dll"));
             PrintAssemlyCount();
         }
 
         private static void PrintM()
         {
             Console.WriteLine("\nLoadFrom：会自动加载依赖的程序集，其依赖的程序集和其依赖的程序集的依赖的程序集都采用相同的加载策略。");
-            var m = Assembly.LoadFrom(@"E:\Coding\HappyStudy\AssemblyStudy\M\bin\Debug\M.dll");
+            var m = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../M/bin/Debug/M.dll"));
             PrintAssemlyCount();
 
             var classM = Activator.CreateInstance(m.GetTypes().First(x => x.Name == "ClassM"));

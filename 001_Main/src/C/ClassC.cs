@@ -1,0 +1,6 @@
+namespace C
+{
+    public class ClassC
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace D
+{
+    public class ClassD
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace E
+{
+    public class ClassE
+    {
+    }
+}

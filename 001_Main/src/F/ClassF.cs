@@ -1,0 +1,6 @@
+namespace F
+{
+    public class ClassF
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace H
+{
+    public class ClassH
+    {
+        public ClassH()
+        {
+            new I.ClassI();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace J
+{
+    public class ClassJ
+    {
+        public ClassJ()
+        {
+            new K.ClassK();
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace L
+{
+    public class ClassL
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace M
+{
+    public class ClassM
+    {
+        public ClassM()
+        {
+            new H.ClassH();
+        }
+    }
+}

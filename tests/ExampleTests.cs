@@ -1,0 +1,13 @@
+using Xunit;
+
+namespace Tests
+{
+    public class ExampleTests
+    {
+        [Fact]
+        public void OperatorPrintsThroughItsInterface()
+        {
+            Assert.Equal("我没有 Bug！", Mono.Run("002_part/example/bin/Debug/net48/Example.exe").Output.Trim());
+        }
+    }
+}
