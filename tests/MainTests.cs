@@ -4,7 +4,7 @@ namespace Tests
 {
     public class MainTests
     {
-        static readonly (int ExitCode, string Output) Run = Mono.Run("001_Main/src/Main/bin/Debug/Main.exe", "001_Main/src/L/bin/Debug");
+        static readonly (int ExitCode, string Output) Run = Mono.Run("Main/bin/Debug/Main.exe", "L/bin/Debug");
 
         // 按空行分步：0 是开头的计数，1–5 是 A–E，6 是 F，7、8 是 G，9 是 H，10 是 J，11 是 L，12 是 M
         static readonly string[][] Steps = Run.Output.Split("\n\n").Select(s => s.Split('\n', StringSplitOptions.RemoveEmptyEntries)).ToArray();
@@ -59,7 +59,7 @@ namespace Tests
         [Fact]
         public void StrongNamedAssemblyIsFoundInItsFolder()
         {
-            Assert.Equal(Path.Combine(Mono.Root, "001_Main/src/L/bin/Debug/L.dll"), Steps[11][1]);
+            Assert.Equal(Path.Combine(Mono.Root, "L/bin/Debug/L.dll"), Steps[11][1]);
             Assert.Equal(new[] { Before(11) + 1, Before(11) + 1, Before(11) + 1 }, Counts(11));
         }
 

@@ -4,7 +4,7 @@ namespace Tests
 {
     static class Mono
     {
-        public static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../.."));
 
         // 和 README 一样，在仓库根目录、UTF-8 区域设置下用 mono 启动
         public static (int ExitCode, string Output) Run(string exe, string monoPath = "")
