@@ -7,7 +7,7 @@ namespace Tests
         [Fact]
         public void OperatorPrintsThroughItsInterface()
         {
-            Assert.Equal("我没有 Bug！", Mono.Run("002_part/example/bin/Debug/Example.exe").Output.Trim());
+            Assert.Equal("我没有 Bug！", Mono.Run("Example/bin/Debug/Example.exe").Output.Trim());
         }
     }
 }
