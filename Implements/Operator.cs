@@ -9,7 +9,7 @@ namespace Implements
         // 实现接口的方法
         public void Operate()
         {
-            Console.WriteLine($"我没有 Bug！");
+            Console.WriteLine("我没有 Bug！");
         }
     }
 }
